@@ -1,0 +1,57 @@
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Garmerio.Core.Models;
+using Garmerio.Core.Models.Attributes;
+using Garmerio.Core.Services;
+
+namespace Garmerio.Core
+{
+    public class DataSynchronizer
+    {
+        readonly ISqlService sql;
+
+        readonly IEntityService entity;
+
+        public DataSynchronizer(ISqlService sql, IEntityService entity)
+        {
+            this.sql = sql;
+            this.entity = entity;
+        }
+
+        public void Run(bool doSync = true)
+        {
+            Task task;
+
+            var assemblies = Assemblies.GetAssemblies();
+            sql.SetSystemTypes(Assemblies.GetSystemTypes(assemblies));
+            sql.SetTypes(Assemblies.GetDataTypes(assemblies));
+            
+            // A DoNotSync attribute counts only when declared on the type itself, not inherited.
+            sql.SetReportTypes(Assemblies.GetReportTypes(assemblies)
+                .Where(t => !t.GetCustomAttributes(typeof(DoNotSync), false).Any()).ToArray());
+            
+            if (!doSync)
+            {
+                return;
+            }
+
+            task = sql.CreateObjects();
+            // Default settings are generated only after object creation completes.
+            task.GetAwaiter().OnCompleted(() =>
+            {
+                task = sql.GenerateDefaultSettings(entity);
+                task.GetAwaiter().OnCompleted(() =>
+                {
+                });
+            });
+            // Blocks the caller, polling every 250 ms; the continuation reassigns task, so this
+            // reads whichever task is current.
+            while (!task.IsCompleted)
+            {
+                Thread.Sleep(250);
+            }
+        }
+    }
+}
