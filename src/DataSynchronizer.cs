@@ -23,6 +23,7 @@ namespace Garmerio.Core
         public void Run(bool doSync = true)
         {
             Task task;
+            bool done = false;
 
             var assemblies = Assemblies.GetAssemblies();
             sql.SetSystemTypes(Assemblies.GetSystemTypes(assemblies));
@@ -44,11 +45,11 @@ namespace Garmerio.Core
                 task = sql.GenerateDefaultSettings(entity);
                 task.GetAwaiter().OnCompleted(() =>
                 {
+                    done = true;
                 });
             });
-            // Blocks the caller, polling every 250 ms; the continuation reassigns task, so this
-            // reads whichever task is current.
-            while (!task.IsCompleted)
+            // Blocks the caller, polling every 250 ms, until the default settings are generated.
+            while (!done)
             {
                 Thread.Sleep(250);
             }

@@ -1,0 +1,8 @@
+using System;
+
+namespace Garmerio.Core.Models.Attributes
+{
+    public class DoNotSync : Attribute
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Garmerio.Core.Services
+{
+    public interface IEntityService
+    {
+    }
+}
