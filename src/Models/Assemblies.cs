@@ -15,6 +15,6 @@ namespace Garmerio.Core.Models
         public static Type[] GetReportTypes(Assembly[] assemblies) => GetTypes<Report>(assemblies);
 
         static Type[] GetTypes<T>(Assembly[] assemblies) => assemblies.SelectMany(a => a.GetTypes())
-            .Where(t => t.IsClass && !t.IsAbstract && typeof(T).IsAssignableFrom(t)).ToArray();
+            .Where(t => !t.IsAbstract && typeof(T).IsAssignableFrom(t)).ToArray();
     }
 }
