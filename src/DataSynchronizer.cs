@@ -42,17 +42,17 @@ namespace Garmerio.Core
             // Default settings are generated only after object creation completes.
             task.GetAwaiter().OnCompleted(() =>
             {
-                task = sql.GenerateDefaultSettings(entity);
+                task = task.IsCompletedSuccessfully ? Task.Run(() => sql.GenerateDefaultSettings(entity)) : task;
                 task.GetAwaiter().OnCompleted(() =>
                 {
                     done = true;
                 });
             });
-            // Blocks the caller, polling every 250 ms, until the default settings are generated.
-            while (!done)
+            while (!Volatile.Read(ref done))
             {
                 Thread.Sleep(250);
             }
+            task.GetAwaiter().GetResult();
         }
     }
 }

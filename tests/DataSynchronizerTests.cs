@@ -15,19 +15,22 @@ public class Sales : Hidden { }
 public class DataSynchronizerTests : ISqlService, IEntityService
 {
     string log = "";
+    Task objects = Task.CompletedTask;
 
     void Log(Type[] types) => log += string.Join(",", types.Select(t => t.Name)) + ";";
-    void ISqlService.SetSystemTypes(Type[] types) => Log(types);
-    void ISqlService.SetTypes(Type[] types) => Log(types);
-    void ISqlService.SetReportTypes(Type[] types) => Log(types);
-    Task ISqlService.CreateObjects() { log += "objects;"; return Task.CompletedTask; }
-    Task ISqlService.GenerateDefaultSettings(IEntityService entity) { Thread.Sleep(300); return Task.Run(() => log += $"settings {entity == this};"); }
+    public void SetSystemTypes(Type[] types) => Log(types);
+    public void SetTypes(Type[] types) => Log(types);
+    public void SetReportTypes(Type[] types) => Log(types);
+    public Task CreateObjects() { log += "objects;"; return objects; }
+    public Task GenerateDefaultSettings(IEntityService entity) { Thread.Sleep(300); return Task.Run(() => log += $"settings {entity == this};"); }
 
     [Fact]
     public void RunSyncsTypesThenObjectsThenSettings()
     {
         new DataSynchronizer(this, this).Run();
         Assert.Equal("Setting;Customer;Sales;objects;settings True;", log);
+        objects = Task.FromException(new Exception());
+        Assert.Throws<Exception>(() => new DataSynchronizer(this, this).Run());
     }
 
     [Fact]
